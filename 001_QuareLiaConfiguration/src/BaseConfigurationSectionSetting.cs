@@ -49,7 +49,7 @@ namespace QuareLia.Configuration
         /// </summary>
         public void Save()
         {
-            config.Save();
+            config.Save(ConfigurationSaveMode.Full);
             OnChanged(EventArgs.Empty);
         }
 

@@ -13,5 +13,14 @@ namespace QuareLia.Configuration
             get { return (SettingElement)this["setting"]; }
             set { this["setting"] = value; }
         }
+
+        /// <summary>
+        /// The file is saved in Full mode so that Mono keeps the other sections whole; this section
+        /// still holds only the values that were set.
+        /// </summary>
+        protected override string SerializeSection(ConfigurationElement parentElement, string name, ConfigurationSaveMode saveMode)
+        {
+            return base.SerializeSection(null, name, ConfigurationSaveMode.Modified);
+        }
     }
 }

@@ -230,7 +230,7 @@ namespace QuareLia.Configuration
         [ConfigurationProperty("value")]
         public T Value
         {
-            get { return (T)this["value"]; }
+            get { return this["value"] == null ? default(T) : (T)this["value"]; }
             set { this["value"] = value; }
         }
     }

@@ -43,7 +43,7 @@ namespace QuareLia.Configuration
             if(string.Compare(connectionSetting.ConnectionString, connectionString) != 0)
             {
                 connectionSetting.ConnectionString = connectionString;
-                this.config.Save();
+                this.config.Save(ConfigurationSaveMode.Full);
                 return true;
             }
             return false;
@@ -60,12 +60,12 @@ namespace QuareLia.Configuration
 
         private void CloseExpect100Continue()
         {
-            NetSectionGroup netSection = NetSectionGroup.GetSectionGroup(this.config);
+            NetSectionGroup netSection = (NetSectionGroup)this.config.GetSectionGroup("system.net");
             // Saves only when the setting changes, so later starts do not rewrite the file.
             if (netSection.Settings.ServicePointManager.Expect100Continue)
             {
                 netSection.Settings.ServicePointManager.Expect100Continue = false;
-                config.Save();
+                config.Save(ConfigurationSaveMode.Full);
             }
         }
 
@@ -76,7 +76,7 @@ namespace QuareLia.Configuration
             if (this.QuareLia.Setting.SetupId.Value == Guid.Empty)
             {
                 this.QuareLia.Setting.SetupId.Value = Guid.NewGuid();
-                config.Save();
+                config.Save(ConfigurationSaveMode.Full);
             }
         }
     }
