@@ -58,11 +58,13 @@ namespace QuareLia.Configuration
         private void LoadSection()
         {
             // A section missing from the file, or of another type, is replaced by a new default T
-            // that is added to the configuration and written out on the next Save.
+            // that is added to the configuration and written out on the next Save. Mono's Remove
+            // keeps the other type's declaration, so there Add still throws on it.
             rootSection = config.Sections[sectionName] as T;
             if (rootSection == null)
             {
                 rootSection = new T();
+                config.Sections.Remove(sectionName);
                 config.Sections.Add(sectionName,rootSection);
             }
         }
