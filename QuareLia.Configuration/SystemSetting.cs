@@ -60,11 +60,11 @@ namespace QuareLia.Configuration
 
         private void CloseExpect100Continue()
         {
-            NetSectionGroup netSection = (NetSectionGroup)this.config.GetSectionGroup("system.net");
+            NetSectionGroup netSectionGroup = (NetSectionGroup)this.config.GetSectionGroup("system.net");
             // Saves only when the setting changes, so later starts do not rewrite the file.
-            if (netSection.Settings.ServicePointManager.Expect100Continue)
+            if (netSectionGroup.Settings.ServicePointManager.Expect100Continue)
             {
-                netSection.Settings.ServicePointManager.Expect100Continue = false;
+                netSectionGroup.Settings.ServicePointManager.Expect100Continue = false;
                 config.Save(ConfigurationSaveMode.Full);
             }
         }
